@@ -129,8 +129,8 @@ public class Car_Controller : MonoBehaviour
         wheel_FR_Trans.Rotate(wheel_FR.rpm / 60 * 360 * Time.deltaTime, 0, 0);
         wheel_RL1_Trans.Rotate(wheel_RL1.rpm / 60 * 360 * Time.deltaTime, 0, 0);
         wheel_RR1_Trans.Rotate(wheel_RR1.rpm / 60 * 360 * Time.deltaTime, 0, 0);
-        wheel_RL2_Trans.Rotate(wheel_RL1.rpm / 60 * 360 * Time.deltaTime, 0, 0);
-        wheel_RR2_Trans.Rotate(wheel_RR1.rpm / 60 * 360 * Time.deltaTime, 0, 0);
+        wheel_RL2_Trans.Rotate(wheel_RL2.rpm / 60 * 360 * Time.deltaTime, 0, 0);
+        wheel_RR2_Trans.Rotate(wheel_RR2.rpm / 60 * 360 * Time.deltaTime, 0, 0);
         // Copies the collider steer angle onto the wheel mesh's y angle, corrected by the mesh's
         // current z angle.
         float steerFL = wheel_FL.steerAngle - wheel_FL_Trans.localEulerAngles.z;
