@@ -52,9 +52,9 @@ public class Preloader : MonoBehaviour
         if (framePointer == texture.Length - 1)
         {
             process_count += 1;
-            // Streaming progress is checked when the counter equals 3. percentageLoaded is that
+            // Streaming progress is checked on every cycle from the third on. percentageLoaded is that
             // progress scaled to 0–100.
-            if (process_count == 3)
+            if (process_count >= 3)
                 if (Application.GetStreamProgressForLevel(level_int) == 1)
                     Application.LoadLevel(level_int);
                 else
