@@ -84,7 +84,7 @@ public class Car_Controller : MonoBehaviour
 
     public virtual void Start()
     {
-        GetComponent<Rigidbody>().centerOfMass = COM.position;
+        GetComponent<Rigidbody>().centerOfMass = transform.InverseTransformPoint(COM.position);
         // Only values 1–4 change the body material. Any other value keeps the material the prefab
         // already has.
         if (tractorselection.texture_no == 1)

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -114,6 +115,14 @@ public class JobTests
         Assert.Same(car.car2_D_texture, car.car_body.GetComponent<Renderer>().material);
         Assert.Same(car.car2_D_texture, car.car_body2.GetComponent<Renderer>().material);
         Assert.Equal(car.COM.position, car.GetComponent<Rigidbody>().centerOfMass);
+        // Spawned away from the origin and turned a quarter right, the centre of mass stays where
+        // COM sits on the body: 0.3 below and 0.2 ahead.
+        car.transform.position = new Vector3(10, 0, 5);
+        car.transform.rotation = Quaternion.Euler(0, 90, 0);
+        car.COM.position = new Vector3(10.2f, -0.3f, 5);
+        car.Start();
+        Vector3 centre = car.GetComponent<Rigidbody>().centerOfMass;
+        Assert.Equal((0f, -0.3f, 0.2f), (MathF.Round(centre.x, 4), MathF.Round(centre.y, 4), MathF.Round(centre.z, 4)));
 
         tractorselection.texture_no = 7;
         Assert.Equal("prefab_paint", Example.Tractor().car_body.GetComponent<Renderer>().material.name);

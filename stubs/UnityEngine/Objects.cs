@@ -101,6 +101,14 @@ namespace UnityEngine
         }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => rotation *= Quaternion.Euler(xAngle, yAngle, zAngle);
+
+        /// <summary>No scale: the world point moved back by position, then turned back by rotation.</summary>
+        public Vector3 InverseTransformPoint(Vector3 point)
+        {
+            Quaternion back = new Quaternion(-rotation.x, -rotation.y, -rotation.z, rotation.w);
+            Quaternion turned = back * new Quaternion(point.x - position.x, point.y - position.y, point.z - position.z, 0) * rotation;
+            return new Vector3(turned.x, turned.y, turned.z);
+        }
     }
 
     /// <summary>No physics: the host sets velocity as the physics would report it.</summary>
