@@ -197,10 +197,9 @@ public class Car_Controller : MonoBehaviour
 
     public virtual void Handbrake()
     {
-        bool flag = true;
         // Either the Jump button or the touch handbrake engages the brake. It releases as soon as
         // both are off.
-        if (Input.GetButton("Jump") || TouchControl.handbrake == flag)
+        if (Input.GetButton("Jump") || TouchControl.handbrake)
             braked = true;
         else
             braked = false;

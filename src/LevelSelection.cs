@@ -257,13 +257,12 @@ public class LevelSelection : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool flag = true;
         if (Input.GetMouseButtonDown(0))
         {
             // Level1 has no unlocked-texture check, so it responds to every tap.
             if (Level1.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level1.texture = _level1;
                 StartCoroutine(LoadGamePlay(0.5f));
@@ -272,133 +271,133 @@ public class LevelSelection : MonoBehaviour
             // stops repeated taps during the 0.5 s delay from starting a second load.
             if (Level2.texture == _level2 && Level2.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level2.texture = _level2_glow;
                 StartCoroutine(LoadLevel2(0.5f));
             }
             if (Level3.texture == _level3 && Level3.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level3.texture = _level3_glow;
                 StartCoroutine(LoadLevel3(0.5f));
             }
             if (Level4.texture == _level4 && Level4.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level4.texture = _level4_glow;
                 StartCoroutine(LoadLevel4(0.5f));
             }
             if (Level5.texture == _level5 && Level5.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level5.texture = _level5_glow;
                 StartCoroutine(LoadLevel5(0.5f));
             }
             if (Level6.texture == _level6 && Level6.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level6.texture = _level6_glow;
                 StartCoroutine(LoadLevel6(0.5f));
             }
             if (Level7.texture == _level7 && Level7.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level7.texture = _level7_glow;
                 StartCoroutine(LoadLevel7(0.5f));
             }
             if (Level8.texture == _level8 && Level8.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level8.texture = _level8_glow;
                 StartCoroutine(LoadLevel8(0.5f));
             }
             if (Level9.texture == _level9 && Level9.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level9.texture = _level9_glow;
                 StartCoroutine(LoadLevel9(0.5f));
             }
             if (Level10.texture == _level10 && Level10.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level10.texture = _level10_glow;
                 StartCoroutine(LoadLevel10(0.5f));
             }
             if (Level11.texture == _level11 && Level11.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level11.texture = _level11_glow;
                 StartCoroutine(LoadLevel11(0.5f));
             }
             if (Level12.texture == _level12 && Level12.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level12.texture = _level12_glow;
                 StartCoroutine(LoadLevel12(0.5f));
             }
             if (Level13.texture == _level13 && Level13.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level13.texture = _level13_glow;
                 StartCoroutine(LoadLevel13(0.5f));
             }
             if (Level14.texture == _level14 && Level14.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level14.texture = _level14_glow;
                 StartCoroutine(LoadLevel14(0.5f));
             }
             if (Level15.texture == _level15 && Level15.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level15.texture = _level15_glow;
                 StartCoroutine(LoadLevel15(0.5f));
             }
             if (Level16.texture == _level16 && Level16.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level16.texture = _level16_glow;
                 StartCoroutine(LoadLevel16(0.5f));
             }
             if (Level17.texture == _level17 && Level17.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level17.texture = _level17_glow;
                 StartCoroutine(LoadLevel17(0.5f));
             }
             if (Level18.texture == _level18 && Level18.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level18.texture = _level18_glow;
                 StartCoroutine(LoadLevel18(0.5f));
             }
             if (Level19.texture == _level19 && Level19.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level19.texture = _level19_glow;
                 StartCoroutine(LoadLevel19(0.5f));
             }
             if (Level20.texture == _level20 && Level20.HitTest(Input.mousePosition))
             {
-                if (sound == flag)
+                if (sound)
                     GetComponent<AudioSource>().PlayOneShot(audio_clip);
                 Level20.texture = _level20_glow;
                 StartCoroutine(LoadLevel20(0.5f));
@@ -408,7 +407,7 @@ public class LevelSelection : MonoBehaviour
         // coroutine.
         if (Input.GetMouseButtonDown(0) && Back_Bttn.HitTest(Input.mousePosition))
         {
-            if (sound == flag)
+            if (sound)
                 GetComponent<AudioSource>().PlayOneShot(audio_clip);
             Back_Bttn.texture = _BackBttn;
             StartCoroutine(BackLevel(0.5f));
