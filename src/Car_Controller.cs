@@ -117,12 +117,10 @@ public class Car_Controller : MonoBehaviour
         Handbrake();
         // Zeroing the x and z quaternion components strips pitch and roll, which keeps the body
         // upright.
-        Quaternion rotationX = transform.rotation;
-        rotationX.x = 0;
-        transform.rotation = rotationX;
-        Quaternion rotationZ = transform.rotation;
-        rotationZ.z = 0;
-        transform.rotation = rotationZ;
+        Quaternion rotation = transform.rotation;
+        rotation.x = 0;
+        rotation.z = 0;
+        transform.rotation = rotation;
         // rpm / 60 * 360 * deltaTime gives degrees turned this step. Example: 120 rpm at a 0.02 s
         // step gives 14.4°.
         wheel_FL_Trans.Rotate(wheel_FL.rpm / 60 * 360 * Time.deltaTime, 0, 0);
@@ -133,13 +131,11 @@ public class Car_Controller : MonoBehaviour
         wheel_RR2_Trans.Rotate(wheel_RR2.rpm / 60 * 360 * Time.deltaTime, 0, 0);
         // Copies the collider steer angle onto the wheel mesh's y angle, corrected by the mesh's
         // current z angle.
-        float steerFL = wheel_FL.steerAngle - wheel_FL_Trans.localEulerAngles.z;
         Vector3 anglesFL = wheel_FL_Trans.localEulerAngles;
-        anglesFL.y = steerFL;
+        anglesFL.y = wheel_FL.steerAngle - anglesFL.z;
         wheel_FL_Trans.localEulerAngles = anglesFL;
-        float steerFR = wheel_FR.steerAngle - wheel_FR_Trans.localEulerAngles.z;
         Vector3 anglesFR = wheel_FR_Trans.localEulerAngles;
-        anglesFR.y = steerFR;
+        anglesFR.y = wheel_FR.steerAngle - anglesFR.z;
         wheel_FR_Trans.localEulerAngles = anglesFR;
     }
 
