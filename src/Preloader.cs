@@ -52,8 +52,8 @@ public class Preloader : MonoBehaviour
         if (framePointer == texture.Length - 1)
         {
             process_count += 1;
-            // Streaming progress is checked on every cycle from the third on. percentageLoaded is that
-            // progress scaled to 0–100.
+            // Streaming progress is checked on every cycle from the third on. percentageLoaded is
+            // that progress scaled to 0–100.
             if (process_count >= 3)
                 if (Application.GetStreamProgressForLevel(level_int) == 1)
                     Application.LoadLevel(level_int);

@@ -7,9 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/jobs.md, through the scenes that the example builds, then the branches
-/// that the jobs rest on. Each test starts from an empty save, the clock at 0 and every scene fully
-/// streamed.
+/// One test for each thing the scripts offer, through the scenes that the example builds, then the
+/// branches that those rest on. Each test starts from an empty save, the clock at 0 and every scene
+/// fully streamed.
 /// </summary>
 public class JobTests
 {
